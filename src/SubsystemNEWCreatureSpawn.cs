@@ -35,7 +35,7 @@ namespace Game
 
 		private const int m_areaRadiusConstant = 42;
 
-		private Random m_random = new Random();
+		private Engine.Random m_random = new Engine.Random();
 
 		private List<CreatureType> m_creatureTypes = new List<CreatureType>();
 
@@ -1424,9 +1424,9 @@ namespace Game
 				// members land only where that type is allowed.
 				if (nullable.HasValue && (double)creatureType.SpawnSuitabilityFunction(creatureType, nullable.Value) > 0.0)
 				{
-					// Centers the creature within the cell with slight jitter and lifts it 1.1
-					// above the floor cell so it starts above the ground.
-					Vector3 position = new Vector3((float)nullable.Value.X + m_random.Float(0.4f, 0.6f), (float)nullable.Value.Y + 1.1f, (float)nullable.Value.Z + m_random.Float(0.4f, 0.6f));
+					// Centers the creature within the cell with slight jitter and lifts it 0.1
+					// into the tested cell, so it starts just above the ground.
+					Vector3 position = new Vector3((float)nullable.Value.X + m_random.Float(0.4f, 0.6f), (float)nullable.Value.Y + 0.1f, (float)nullable.Value.Z + m_random.Float(0.4f, 0.6f));
 					Entity entity = SpawnCreature(templateName, position, creatureType.ConstantSpawn);
 					if (entity != null)
 					{

@@ -86,7 +86,7 @@ namespace Game
 		{
 			m_previousGameTime = GameTime;
 			GameTime += dt;
-			foreach (IUpdateable updateable in Project.Subsystems.OfType<IUpdateable>().ToList())
+			foreach (IUpdateable updateable in Project.Subsystems.OfType<IUpdateable>())
 			{
 				updateable.Update(dt);
 			}

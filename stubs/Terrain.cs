@@ -133,7 +133,7 @@ namespace Game
 
 	/// <summary>
 	/// A plain flat world: land at X from ShoreX on (stone, three cells of dirt, TopBlock at
-	/// GroundHeight), sea below it (sand 8 cells down, water up to GroundHeight), and with
+	/// GroundHeight), sea at X below it (sand 8 cells down, water up to GroundHeight), and with
 	/// CaveLayer three open cells of cave over a stone floor 21 cells under the ground. Cells
 	/// over the highest collidable one of a column are lit 15, the rest 0.
 	/// </summary>

@@ -1332,17 +1332,14 @@ namespace Game
 				return;
 			foreach (GameWidget gameWidget in this.m_subsystemViews.GameWidgets)
 			{
-				// The break ends the loop over all remaining views, not just this one.
 				if (CountCreaturesInArea(new Vector2(gameWidget.ActiveCamera.ViewPosition.X, gameWidget.ActiveCamera.ViewPosition.Z) - new Vector2(60f), new Vector2(gameWidget.ActiveCamera.ViewPosition.X, gameWidget.ActiveCamera.ViewPosition.Z) + new Vector2(60f), false) >= 48)
-					break;
+					continue;
 				SpawnLocationType randomSpawnLocationType = GetRandomSpawnLocationType();
 				Point3? randomSpawnPoint = GetRandomSpawnPoint(gameWidget.ActiveCamera, randomSpawnLocationType);
 				if (randomSpawnPoint.HasValue)
 				{
-					// Breaks, not continues: a crowded spot near one view cancels the attempt for
-					// any later views too.
 					if (CountCreaturesInArea(new Vector2((float)randomSpawnPoint.Value.X, (float)randomSpawnPoint.Value.Z) - new Vector2(16f), new Vector2((float)randomSpawnPoint.Value.X, (float)randomSpawnPoint.Value.Z) + new Vector2(16f), false) >= 3)
-						break;
+						continue;
 					// Lazy queries: source2 and ElementAt both re-enumerate source1, so index
 					// randomWeightedItem maps back to the same creature only because the filter
 					// gives the same order each time.

@@ -124,11 +124,28 @@ namespace Game
 			Assert.All(world.CreatureSpawn.Creatures, c => Assert.True(c.ConstantSpawn));
 		}
 
-		[Fact]
-		public void PeriodicPassPutsABirdTwentyToFortyCellsFromTheView()
+		[Theory]
+		[InlineData("no other view")]
+		[InlineData("a crowded view before it")]
+		[InlineData("a view with crowded spots before it")]
+		public void PeriodicPassPutsABirdTwentyToFortyCellsFromTheView(string before)
 		{
-			World world = new World();
-			world.Views.GameWidgets.Add(new GameWidget { ActiveCamera = { ViewPosition = new Vector3(0.5f, 66.5f, 0.5f) } });
+			// Sea up to x = -100 and caves under all, so a view on that shore finds a spawn point
+			// of every location type; the open view stands far inland at (100.5, 0.5).
+			World world = new World(-100f, true);
+			world.Terrain.GenerateChunks(new Point2(-12, -4), new Point2(11, 3));
+			if (before != "no other view")
+			{
+				world.Views.GameWidgets.Add(new GameWidget { ActiveCamera = { ViewPosition = new Vector3(-99.5f, 66.5f, 0.5f) } });
+			}
+			// 48 ordinary creatures stored at the shore view, or 3 in the middle of each square
+			// its spawn points lie in.
+			for (int i = 0; i < (before == "a crowded view before it" ? 48 : before == "no other view" ? 0 : 12); ++i)
+			{
+				Vector3 position = before == "a crowded view before it" ? new Vector3(-99.5f, 65f, 0.5f) : new Vector3(i % 2 == 0 ? -129.5f : -69.5f, 65f, i % 4 < 2 ? -29.5f : 30.5f);
+				world.Spawn.GetOrCreateSpawnChunk(Terrain.ToChunk(new Vector2(position.X, position.Z))).SpawnsData.Add(new SpawnEntityData { Position = position });
+			}
+			world.Views.GameWidgets.Add(new GameWidget { ActiveCamera = { ViewPosition = new Vector3(100.5f, 66.5f, 0.5f) } });
 			// Forty game minutes, forty passes: each finds a surface point with a chance of 1 in 3.
 			for (int i = 0; i < 2400; ++i)
 			{
@@ -139,7 +156,7 @@ namespace Game
 			{
 				Assert.Contains(creature.Entity.TemplateName, new[] { "Duck", "Raven", "Seagull" });
 				Point3 cell = CellOf(creature);
-				Assert.InRange(Math.Abs(cell.X), 20, 40);
+				Assert.InRange(Math.Abs(cell.X - 100), 20, 40);
 				Assert.InRange(Math.Abs(cell.Z), 20, 40);
 			}
 		}

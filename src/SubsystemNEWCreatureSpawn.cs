@@ -87,9 +87,9 @@ namespace Game
 				if (m_spawnChunks.Count > 0)
 				{
 					CollectionUtils.RandomShuffle(m_spawnChunks, (int max) => m_random.Int(0, max - 1));
-					foreach (SpawnChunk spawnChunk2 in m_spawnChunks)
+					foreach (SpawnChunk spawnChunk in m_spawnChunks)
 					{
-						SpawnChunkCreatures(spawnChunk2, 2, true);
+						SpawnChunkCreatures(spawnChunk, 2, true);
 					}
 					m_spawnChunks.Clear();
 				}
@@ -204,9 +204,9 @@ namespace Game
 				{
 					// Group size 1..4 splits as count1 first (at most 3) and the rest second.
 					// Example: 4 total with a first draw of 3 gives 3 and 1.
-					int num1 = this.m_random.Int(1, 4);
-					int count1 = MathUtils.Min(this.m_random.Int(1, 3), num1);
-					int count2 = num1 - count1;
+					int groupSize = this.m_random.Int(1, 4);
+					int count1 = MathUtils.Min(this.m_random.Int(1, 3), groupSize);
+					int count2 = groupSize - count1;
 					return this.SpawnCreatures(creatureType, "BigLion", point, count1).Count + this.SpawnCreatures(creatureType, "Gatell", point, count2).Count;
 				}
 			});
@@ -272,9 +272,9 @@ namespace Game
 				{
 					// Group size 3..5 with 2..3 of the first template; the second gets the rest,
 					// from 0 to 3.
-					int num1 = this.m_random.Int(3, 5);
-					int count1 = MathUtils.Min(this.m_random.Int(2, 3), num1);
-					int count2 = num1 - count1;
+					int groupSize = this.m_random.Int(3, 5);
+					int count1 = MathUtils.Min(this.m_random.Int(2, 3), groupSize);
+					int count2 = groupSize - count1;
 					return this.SpawnCreatures(creatureType, "El_brayan", point, count1).Count + this.SpawnCreatures(creatureType, "El_Santos", point, count2).Count;
 				}
 			});
@@ -356,9 +356,9 @@ namespace Game
 				},
 				SpawnFunction = delegate(CreatureType creatureType, Point3 point)
 				{
-					int num1 = this.m_random.Int(3, 5);
-					int count1 = MathUtils.Min(this.m_random.Int(1, 3), num1);
-					int count2 = num1 - count1;
+					int groupSize = this.m_random.Int(3, 5);
+					int count1 = MathUtils.Min(this.m_random.Int(1, 3), groupSize);
+					int count2 = groupSize - count1;
 					return this.SpawnCreatures(creatureType, "Poli", point, count1).Count + this.SpawnCreatures(creatureType, "Narco", point, count2).Count;
 				}
 			});
@@ -419,23 +419,23 @@ namespace Game
 				},
 				SpawnFunction = delegate(CreatureType creatureType, Point3 point)
 				{
-					int num1 = this.m_subsystemTerrain.Terrain.GetTemperature(point.X, point.Z);
-					int num2 = 0;
+					int temperature = this.m_subsystemTerrain.Terrain.GetTemperature(point.X, point.Z);
+					int spawnedCount = 0;
 					// Each character is rolled separately, so a call can spawn none of them and
 					// return 0.
 					if ((double)this.m_random.Float(0.0f, 1f) < 0.349999994039536)
-						num2 += this.SpawnCreatures(creatureType, "El_Chavo", point, 1).Count;
+						spawnedCount += this.SpawnCreatures(creatureType, "El_Chavo", point, 1).Count;
 					if ((double)this.m_random.Float(0.0f, 1f) < 0.5)
-						num2 += this.SpawnCreatures(creatureType, "Chilindrina", point, 1).Count;
+						spawnedCount += this.SpawnCreatures(creatureType, "Chilindrina", point, 1).Count;
 					if ((double)this.m_random.Float(0.0f, 1f) < 0.5)
-						num2 += this.SpawnCreatures(creatureType, "Bruja71", point, 1).Count;
+						spawnedCount += this.SpawnCreatures(creatureType, "Bruja71", point, 1).Count;
 					// Exactly 8 fails both temperature checks, so neither of the last two is
 					// tried.
-					if (num1 > 8 && (double)this.m_random.Float(0.0f, 1f) < 0.300000011920929)
-						num2 += this.SpawnCreatures(creatureType, "DFlorinda", point, 1).Count;
-					if (num1 < 8 && (double)this.m_random.Float(0.0f, 1f) < 0.300000011920929)
-						num2 += this.SpawnCreatures(creatureType, "Don_Ramon", point, 1).Count;
-					return num2;
+					if (temperature > 8 && (double)this.m_random.Float(0.0f, 1f) < 0.300000011920929)
+						spawnedCount += this.SpawnCreatures(creatureType, "DFlorinda", point, 1).Count;
+					if (temperature < 8 && (double)this.m_random.Float(0.0f, 1f) < 0.300000011920929)
+						spawnedCount += this.SpawnCreatures(creatureType, "Don_Ramon", point, 1).Count;
+					return spawnedCount;
 				}
 			});
 			this.m_creatureTypes.Add(new CreatureType("Mergas", SpawnLocationType.Surface, false, false)
@@ -445,7 +445,7 @@ namespace Game
 					int temperature = this.m_subsystemTerrain.Terrain.GetTemperature(point.X, point.Z);
 					int humidity = this.m_subsystemTerrain.Terrain.GetHumidity(point.X, point.Z);
 					int index = Terrain.ExtractContents(this.m_subsystemTerrain.Terrain.GetCellValueFast(point.X, point.Y - 1, point.Z));
-					bool flag = (temperature < 10 ? (humidity < 12 ? (point.Y < 80 ? 1 : 0) : 0) : 0) != 0 && (index == 8 || index == 2 || index == 3 || index == 62);
+					bool flag = temperature < 10 && humidity < 12 && point.Y < 80 && (index == 8 || index == 2 || index == 3 || index == 62);
 					return flag ? 0.1f : 0.0f;
 				},
 				SpawnFunction = (CreatureType creatureType, Point3 point) => this.SpawnCreatures(creatureType, "Mergas", point, this.m_random.Int(1, 4)).Count
@@ -557,9 +557,9 @@ namespace Game
 				},
 				SpawnFunction = delegate(CreatureType creatureType, Point3 point)
 				{
-					int num1 = this.m_random.Int(3, 5);
-					int count1 = MathUtils.Min(this.m_random.Int(1, 3), num1);
-					int count2 = num1 - count1;
+					int groupSize = this.m_random.Int(3, 5);
+					int count1 = MathUtils.Min(this.m_random.Int(1, 3), groupSize);
+					int count2 = groupSize - count1;
 					return this.SpawnCreatures(creatureType, "Bull_Brown", point, count1).Count + this.SpawnCreatures(creatureType, "Cow_Brown", point, count2).Count;
 				}
 			});
@@ -576,9 +576,9 @@ namespace Game
 				},
 				SpawnFunction = delegate(CreatureType creatureType, Point3 point)
 				{
-					int num1 = this.m_random.Int(3, 5);
-					int count1 = MathUtils.Min(this.m_random.Int(1, 3), num1);
-					int count2 = num1 - count1;
+					int groupSize = this.m_random.Int(3, 5);
+					int count1 = MathUtils.Min(this.m_random.Int(1, 3), groupSize);
+					int count2 = groupSize - count1;
 					return this.SpawnCreatures(creatureType, "Bull_Black", point, count1).Count + this.SpawnCreatures(creatureType, "Cow_Black", point, count2).Count;
 				}
 			});
@@ -671,19 +671,19 @@ namespace Game
 				},
 				SpawnFunction = delegate(CreatureType creatureType, Point3 point)
 				{
-					int num1 = this.m_subsystemTerrain.Terrain.GetTemperature(point.X, point.Z);
-					int num2 = 0;
+					int temperature = this.m_subsystemTerrain.Terrain.GetTemperature(point.X, point.Z);
+					int spawnedCount = 0;
 					if ((double)this.m_random.Float(0.0f, 1f) < 0.349999994039536)
-						num2 += this.SpawnCreatures(creatureType, "Horse_Black", point, 1).Count;
+						spawnedCount += this.SpawnCreatures(creatureType, "Horse_Black", point, 1).Count;
 					if ((double)this.m_random.Float(0.0f, 1f) < 0.5)
-						num2 += this.SpawnCreatures(creatureType, "Horse_Bay", point, 1).Count;
+						spawnedCount += this.SpawnCreatures(creatureType, "Horse_Bay", point, 1).Count;
 					if ((double)this.m_random.Float(0.0f, 1f) < 0.5)
-						num2 += this.SpawnCreatures(creatureType, "Horse_Chestnut", point, 1).Count;
-					if (num1 > 8 && (double)this.m_random.Float(0.0f, 1f) < 0.300000011920929)
-						num2 += this.SpawnCreatures(creatureType, "Horse_Palomino", point, 1).Count;
-					if (num1 < 8 && (double)this.m_random.Float(0.0f, 1f) < 0.300000011920929)
-						num2 += this.SpawnCreatures(creatureType, "Horse_White", point, 1).Count;
-					return num2;
+						spawnedCount += this.SpawnCreatures(creatureType, "Horse_Chestnut", point, 1).Count;
+					if (temperature > 8 && (double)this.m_random.Float(0.0f, 1f) < 0.300000011920929)
+						spawnedCount += this.SpawnCreatures(creatureType, "Horse_Palomino", point, 1).Count;
+					if (temperature < 8 && (double)this.m_random.Float(0.0f, 1f) < 0.300000011920929)
+						spawnedCount += this.SpawnCreatures(creatureType, "Horse_White", point, 1).Count;
+					return spawnedCount;
 				}
 			});
 			this.m_creatureTypes.Add(new CreatureType("Camels", SpawnLocationType.Surface, false, false)
@@ -831,7 +831,7 @@ namespace Game
 				{
 					int temperature = this.m_subsystemTerrain.Terrain.GetTemperature(point.X, point.Z);
 					int index = Terrain.ExtractContents(this.m_subsystemTerrain.Terrain.GetCellValueFast(point.X, point.Y - 1, point.Z));
-					bool flag = (temperature < 3 ? (point.Y < 90 ? 1 : 0) : 0) != 0 && (index == 8 || index == 2 || index == 3 || index == 62);
+					bool flag = temperature < 3 && point.Y < 90 && (index == 8 || index == 2 || index == 3 || index == 62);
 					return flag ? 0.05f : 0.0f;
 				},
 				SpawnFunction = (CreatureType creatureType, Point3 point) => this.SpawnCreatures(creatureType, "Reindeer", point, this.m_random.Int(1, 3)).Count
@@ -842,7 +842,7 @@ namespace Game
 				{
 					int temperature = this.m_subsystemTerrain.Terrain.GetTemperature(point.X, point.Z);
 					int index = Terrain.ExtractContents(this.m_subsystemTerrain.Terrain.GetCellValueFast(point.X, point.Y - 1, point.Z));
-					bool flag = (temperature < 7 ? (point.Y < 90 ? 1 : 0) : 0) != 0 && (index == 8 || index == 2 || index == 3 || index == 62);
+					bool flag = temperature < 7 && point.Y < 90 && (index == 8 || index == 2 || index == 3 || index == 62);
 					return flag ? 0.1f : 0.0f;
 				},
 				SpawnFunction = (CreatureType creatureType, Point3 point) => this.SpawnCreatures(creatureType, "Moose", point, this.m_random.Int(1, 1)).Count
@@ -854,7 +854,7 @@ namespace Game
 					int temperature = this.m_subsystemTerrain.Terrain.GetTemperature(point.X, point.Z);
 					int humidity = this.m_subsystemTerrain.Terrain.GetHumidity(point.X, point.Z);
 					int index = Terrain.ExtractContents(this.m_subsystemTerrain.Terrain.GetCellValueFast(point.X, point.Y - 1, point.Z));
-					bool flag = (temperature < 10 ? (humidity < 12 ? (point.Y < 80 ? 1 : 0) : 0) : 0) != 0 && (index == 8 || index == 2 || index == 3 || index == 62);
+					bool flag = temperature < 10 && humidity < 12 && point.Y < 80 && (index == 8 || index == 2 || index == 3 || index == 62);
 					return flag ? 0.1f : 0.0f;
 				},
 				SpawnFunction = (CreatureType creatureType, Point3 point) => this.SpawnCreatures(creatureType, "Bison", point, this.m_random.Int(1, 4)).Count
@@ -1069,8 +1069,8 @@ namespace Game
 				},
 				SpawnFunction = delegate(CreatureType creatureType, Point3 point)
 				{
-					int num1 = 0;
-					int num2 = 0;
+					int brownCount = 0;
+					int yellowCount = 0;
 					// Looks over a 5x5 area of water around the point and finds the first 2 or 7
 					// below each column; the more common one decides the colour. A tie, including
 					// none found, gives brown.
@@ -1085,19 +1085,19 @@ namespace Game
 									int cellContents = this.m_subsystemTerrain.Terrain.GetCellContents(X, Y, Z);
 									if (cellContents == 2)
 									{
-										++num1;
+										++brownCount;
 										break;
 									}
 									if (cellContents == 7)
 									{
-										++num2;
+										++yellowCount;
 										break;
 									}
 								}
 							}
 						}
 					}
-					return this.SpawnCreatures(creatureType, num1 >= num2 ? "Ray_Brown" : "Ray_Yellow", point, 1).Count;
+					return this.SpawnCreatures(creatureType, brownCount >= yellowCount ? "Ray_Brown" : "Ray_Yellow", point, 1).Count;
 				}
 			});
 			this.m_creatureTypes.Add(new CreatureType("Piranhas", SpawnLocationType.Water, false, false)
@@ -1199,8 +1199,6 @@ namespace Game
 					{
 						float num1 = this.m_subsystemTerrain.TerrainContentsGenerator.CalculateOceanShoreDistance((float)point.X, (float)point.Z);
 						int temperature = this.m_subsystemTerrain.Terrain.GetTemperature(point.X, point.Z);
-						// The result is discarded; humidity does not affect this type.
-						this.m_subsystemTerrain.Terrain.GetHumidity(point.X, point.Z);
 						int index = Terrain.ExtractContents(this.m_subsystemTerrain.Terrain.GetCellValueFast(point.X, point.Y - 1, point.Z));
 						int num2 = (int)this.m_subsystemTerrain.Terrain.GetCellLightFast(point.X, point.Y + 1, point.Z);
 						bool flag = (double)num1 > 20.0 && temperature < 8 && point.Y < 110 && num2 <= 7 && (index == 8 || index == 2 || index == 3);

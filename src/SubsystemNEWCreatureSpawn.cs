@@ -1326,7 +1326,7 @@ namespace Game
 		/// </summary>
 		private void SpawnRandomCreature()
 		{
-			if (CountCreatures(false) >= 24)
+			if (CountCreatures(false) >= m_totalLimit)
 				return;
 			foreach (GameWidget gameWidget in this.m_subsystemViews.GameWidgets)
 			{
@@ -1336,20 +1336,20 @@ namespace Game
 				Point3? randomSpawnPoint = GetRandomSpawnPoint(gameWidget.ActiveCamera, randomSpawnLocationType);
 				if (randomSpawnPoint.HasValue)
 				{
-					if (CountCreaturesInArea(new Vector2((float)randomSpawnPoint.Value.X, (float)randomSpawnPoint.Value.Z) - new Vector2(16f), new Vector2((float)randomSpawnPoint.Value.X, (float)randomSpawnPoint.Value.Z) + new Vector2(16f), false) >= 3)
+					if (CountCreaturesInArea(new Vector2(randomSpawnPoint.Value.X, randomSpawnPoint.Value.Z) - new Vector2(m_areaRadius), new Vector2(randomSpawnPoint.Value.X, randomSpawnPoint.Value.Z) + new Vector2(m_areaRadius), false) >= m_areaLimit)
 						continue;
-					// Lazy queries: source2 and ElementAt both re-enumerate source1, so index
+					// Lazy queries: weights and ElementAt both re-enumerate creatureTypes, so index
 					// randomWeightedItem maps back to the same creature only because the filter
 					// gives the same order each time.
-					IEnumerable<CreatureType> source1 = m_creatureTypes.Where<CreatureType>((Func<CreatureType, bool>)(c => c.SpawnLocationType == randomSpawnLocationType && c.RandomSpawn));
-					IEnumerable<float> source2 = source1.Select<CreatureType, float>((Func<CreatureType, float>)(c => c.SpawnSuitabilityFunction(c, randomSpawnPoint.Value)));
-					int randomWeightedItem = GetRandomWeightedItem(source2);
+					IEnumerable<CreatureType> creatureTypes = m_creatureTypes.Where(c => c.SpawnLocationType == randomSpawnLocationType && c.RandomSpawn);
+					IEnumerable<float> weights = creatureTypes.Select(c => c.SpawnSuitabilityFunction(c, randomSpawnPoint.Value));
+					int randomWeightedItem = GetRandomWeightedItem(weights);
 					if (randomWeightedItem >= 0)
 					{
 						// Indexes into the same filtered sequence that produced the weights; the
 						// filter must stay deterministic or the chosen type will not match its
 						// weight.
-						CreatureType creatureType = source1.ElementAt<CreatureType>(randomWeightedItem);
+						CreatureType creatureType = creatureTypes.ElementAt(randomWeightedItem);
 						creatureType.SpawnFunction(creatureType, randomSpawnPoint.Value);
 					}
 				}
@@ -1359,23 +1359,22 @@ namespace Game
 		/// <summary>
 		/// Spawns creatures into one chunk until maxAttempts runs out or either the global count or
 		/// the local count reaches its cap. Constant (night) spawns use caps 18 global, 4 local
-		/// within 42 cells; ordinary spawns use 24 global, 3 local within 16 cells. These literals
-		/// match the m_total/m_area constants above and must be kept in step with them.
+		/// within 42 cells; ordinary spawns use 24 global, 3 local within 16 cells.
 		/// </summary>
 		private void SpawnChunkCreatures(SpawnChunk chunk, int maxAttempts, bool constantSpawn)
 		{
-			int num1 = constantSpawn ? 18 : 24;
-			int num2 = constantSpawn ? 4 : 3;
-			float num3 = (float)(constantSpawn ? 42 : 16);
-			int creaturesInArea1 = CountCreatures(constantSpawn);
+			int totalLimit = constantSpawn ? m_totalLimitConstant : m_totalLimit;
+			int areaLimit = constantSpawn ? m_areaLimitConstant : m_areaLimit;
+			float areaRadius = constantSpawn ? m_areaRadiusConstant : m_areaRadius;
+			int totalCount = CountCreatures(constantSpawn);
 			// The counted box is the 16x16 chunk widened by the radius on every side. Example:
 			// chunk (2,3) with radius 16 counts x 16..64, z 32..80.
-			Vector2 c1 = new Vector2((float)(chunk.Point.X * 16), (float)(chunk.Point.Y * 16)) - new Vector2(num3);
-			Vector2 c2 = new Vector2((float)((chunk.Point.X + 1) * 16), (float)((chunk.Point.Y + 1) * 16)) + new Vector2(num3);
-			int creaturesInArea2 = CountCreaturesInArea(c1, c2, constantSpawn);
+			Vector2 c1 = new Vector2(chunk.Point.X * 16, chunk.Point.Y * 16) - new Vector2(areaRadius);
+			Vector2 c2 = new Vector2((chunk.Point.X + 1) * 16, (chunk.Point.Y + 1) * 16) + new Vector2(areaRadius);
+			int areaCount = CountCreaturesInArea(c1, c2, constantSpawn);
 			// Both counters are updated by the number actually spawned, so one group can overshoot
 			// a cap; the check happens only before each attempt.
-			for (int index = 0; index < maxAttempts && creaturesInArea1 < num1 && creaturesInArea2 < num2; ++index)
+			for (int index = 0; index < maxAttempts && totalCount < totalLimit && areaCount < areaLimit; ++index)
 			{
 				SpawnLocationType randomSpawnLocationType = GetRandomSpawnLocationType();
 				Point3? chunkSpawnPoint = GetRandomChunkSpawnPoint(chunk, randomSpawnLocationType);
@@ -1383,15 +1382,15 @@ namespace Game
 				{
 					// Only types whose ConstantSpawn flag matches the pass are eligible, so
 					// ordinary and night-only creatures are capped separately.
-					IEnumerable<CreatureType> source1 = m_creatureTypes.Where<CreatureType>((Func<CreatureType, bool>)(c => c.SpawnLocationType == randomSpawnLocationType && c.ConstantSpawn == constantSpawn));
-					IEnumerable<float> source2 = source1.Select<CreatureType, float>((Func<CreatureType, float>)(c => c.SpawnSuitabilityFunction(c, chunkSpawnPoint.Value)));
-					int randomWeightedItem = GetRandomWeightedItem(source2);
+					IEnumerable<CreatureType> creatureTypes = m_creatureTypes.Where(c => c.SpawnLocationType == randomSpawnLocationType && c.ConstantSpawn == constantSpawn);
+					IEnumerable<float> weights = creatureTypes.Select(c => c.SpawnSuitabilityFunction(c, chunkSpawnPoint.Value));
+					int randomWeightedItem = GetRandomWeightedItem(weights);
 					if (randomWeightedItem >= 0)
 					{
-						CreatureType creatureType = source1.ElementAt<CreatureType>(randomWeightedItem);
-						int num4 = creatureType.SpawnFunction(creatureType, chunkSpawnPoint.Value);
-						creaturesInArea1 += num4;
-						creaturesInArea2 += num4;
+						CreatureType creatureType = creatureTypes.ElementAt(randomWeightedItem);
+						int spawnedCount = creatureType.SpawnFunction(creatureType, chunkSpawnPoint.Value);
+						totalCount += spawnedCount;
+						areaCount += spawnedCount;
 					}
 				}
 			}

@@ -1413,14 +1413,14 @@ namespace Game
 					spawnPoint.Y += this.m_random.Int(-4, 8);
 					spawnPoint.Z += this.m_random.Int(-8, 8);
 				}
-				Point3? nullable = ProcessSpawnPoint(spawnPoint, creatureType.SpawnLocationType);
+				Point3? processedPoint = ProcessSpawnPoint(spawnPoint, creatureType.SpawnLocationType);
 				// Each scattered point is checked again with the type's own suitability, so group
 				// members land only where that type is allowed.
-				if (nullable.HasValue && (double)creatureType.SpawnSuitabilityFunction(creatureType, nullable.Value) > 0.0)
+				if (processedPoint.HasValue && creatureType.SpawnSuitabilityFunction(creatureType, processedPoint.Value) > 0f)
 				{
 					// Centers the creature within the cell with slight jitter and lifts it 0.1
 					// into the tested cell, so it starts just above the ground.
-					Vector3 position = new Vector3((float)nullable.Value.X + m_random.Float(0.4f, 0.6f), (float)nullable.Value.Y + 0.1f, (float)nullable.Value.Z + m_random.Float(0.4f, 0.6f));
+					Vector3 position = new Vector3(processedPoint.Value.X + m_random.Float(0.4f, 0.6f), processedPoint.Value.Y + 0.1f, processedPoint.Value.Z + m_random.Float(0.4f, 0.6f));
 					Entity entity = SpawnCreature(templateName, position, creatureType.ConstantSpawn);
 					if (entity != null)
 					{
@@ -1466,13 +1466,13 @@ namespace Game
 			for (int index = 0; index < 5; ++index)
 			{
 				int X = 16 * chunk.Point.X + m_random.Int(0, 15);
-				int point3 = m_random.Int(10, 246);
+				int Y = m_random.Int(10, 246);
 				int Z = 16 * chunk.Point.Y + m_random.Int(0, 15);
-				Point3? nullable = ProcessSpawnPoint(new Point3(X, point3, Z), spawnLocationType);
-				if (nullable.HasValue)
-					return nullable;
+				Point3? spawnPoint = ProcessSpawnPoint(new Point3(X, Y, Z), spawnLocationType);
+				if (spawnPoint.HasValue)
+					return spawnPoint;
 			}
-			return new Point3?();
+			return null;
 		}
 
 		/// <summary>
@@ -1487,11 +1487,11 @@ namespace Game
 				int x = Terrain.ToCell(camera.ViewPosition.X) + m_random.Sign() * m_random.Int(20, 40);
 				int y = MathUtils.Clamp(Terrain.ToCell(camera.ViewPosition.Y) + m_random.Int(-30, 30), 2, 254);
 				int z = Terrain.ToCell(camera.ViewPosition.Z) + m_random.Sign() * m_random.Int(20, 40);
-				Point3? nullable = ProcessSpawnPoint(new Point3(x, y, z), spawnLocationType);
-				if (nullable.HasValue)
-					return nullable;
+				Point3? spawnPoint = ProcessSpawnPoint(new Point3(x, y, z), spawnLocationType);
+				if (spawnPoint.HasValue)
+					return spawnPoint;
 			}
-			return new Point3?();
+			return null;
 		}
 
 		/// <summary>
@@ -1506,22 +1506,22 @@ namespace Game
 			// Clamped so that y-1 and y+1 reads stay in range; TestSpawnPoint still rejects y<=3
 			// and y>=253.
 			int y = MathUtils.Clamp(spawnPoint.Y, 1, 254);
-			int point3 = spawnPoint.Z;
-			TerrainChunk chunkAtCell = this.m_subsystemTerrain.Terrain.GetChunkAtCell(x, point3);
+			int z = spawnPoint.Z;
+			TerrainChunk chunkAtCell = this.m_subsystemTerrain.Terrain.GetChunkAtCell(x, z);
 			if (chunkAtCell != null && chunkAtCell.State > TerrainChunkState.InvalidPropagatedLight)
 			{
 				for (int index = 0; index < 30; ++index)
 				{
 					// At index 0 both probes test the same cell; that is harmless.
-					Point3 spawnPoint1 = new Point3(x, y + index, point3);
-					if (TestSpawnPoint(spawnPoint1, spawnLocationType))
-						return new Point3?(spawnPoint1);
-					Point3 spawnPoint2 = new Point3(x, y - index, point3);
-					if (TestSpawnPoint(spawnPoint2, spawnLocationType))
-						return new Point3?(spawnPoint2);
+					Point3 upperPoint = new Point3(x, y + index, z);
+					if (TestSpawnPoint(upperPoint, spawnLocationType))
+						return upperPoint;
+					Point3 lowerPoint = new Point3(x, y - index, z);
+					if (TestSpawnPoint(lowerPoint, spawnLocationType))
+						return lowerPoint;
 				}
 			}
-			return new Point3?();
+			return null;
 		}
 
 		/// <summary>
@@ -1532,43 +1532,40 @@ namespace Game
 		private bool TestSpawnPoint(Point3 spawnPoint, SpawnLocationType spawnLocationType)
 		{
 			int x = spawnPoint.X;
-			int num1 = spawnPoint.Y;
+			int y = spawnPoint.Y;
 			int z = spawnPoint.Z;
 			// Keeps the y-1 and y+2 reads inside the world height.
-			if (num1 <= 3 || num1 >= 253)
+			if (y <= 3 || y >= 253)
 				return false;
 			switch (spawnLocationType)
 			{
 				case SpawnLocationType.Surface:
-					int num2 = (int)this.m_subsystemTerrain.Terrain.GetCellLightFast(x, num1, z);
-					if (this.m_subsystemSky.SkyLightValue - num2 > 3)
+				{
+					int light = this.m_subsystemTerrain.Terrain.GetCellLightFast(x, y, z);
+					if (this.m_subsystemSky.SkyLightValue - light > 3)
 						return false;
-					int cellContentsFast1 = this.m_subsystemTerrain.Terrain.GetCellContentsFast(x, num1 - 1, z);
-					int cellContentsFast2 = this.m_subsystemTerrain.Terrain.GetCellContentsFast(x, num1, z);
-					int cellContentsFast3 = this.m_subsystemTerrain.Terrain.GetCellContentsFast(x, num1 + 1, z);
-					Block block1 = BlocksManager.Blocks[cellContentsFast1];
-					Block block2 = BlocksManager.Blocks[cellContentsFast2];
-					Block block3 = BlocksManager.Blocks[cellContentsFast3];
-					return (block1.IsCollidable || block1 is WaterBlock) && (!block2.IsCollidable && !(block2 is WaterBlock) && !block3.IsCollidable) && !(block3 is WaterBlock);
+					Block floorBlock = BlocksManager.Blocks[this.m_subsystemTerrain.Terrain.GetCellContentsFast(x, y - 1, z)];
+					Block bodyBlock = BlocksManager.Blocks[this.m_subsystemTerrain.Terrain.GetCellContentsFast(x, y, z)];
+					Block headBlock = BlocksManager.Blocks[this.m_subsystemTerrain.Terrain.GetCellContentsFast(x, y + 1, z)];
+					return (floorBlock.IsCollidable || floorBlock is WaterBlock) && (!bodyBlock.IsCollidable && !(bodyBlock is WaterBlock) && !headBlock.IsCollidable) && !(headBlock is WaterBlock);
+				}
 				case SpawnLocationType.Cave:
-					int num3 = (int)this.m_subsystemTerrain.Terrain.GetCellLightFast(x, num1, z);
-					if (this.m_subsystemSky.SkyLightValue - num3 < 5)
+				{
+					int light = this.m_subsystemTerrain.Terrain.GetCellLightFast(x, y, z);
+					if (this.m_subsystemSky.SkyLightValue - light < 5)
 						return false;
-					int cellContentsFast4 = this.m_subsystemTerrain.Terrain.GetCellContentsFast(x, num1 - 1, z);
-					int cellContentsFast5 = this.m_subsystemTerrain.Terrain.GetCellContentsFast(x, num1, z);
-					int cellContentsFast6 = this.m_subsystemTerrain.Terrain.GetCellContentsFast(x, num1 + 1, z);
-					Block block4 = BlocksManager.Blocks[cellContentsFast4];
-					Block block5 = BlocksManager.Blocks[cellContentsFast5];
-					Block block6 = BlocksManager.Blocks[cellContentsFast6];
-					return (block4.IsCollidable || block4 is WaterBlock) && (!block5.IsCollidable && !(block5 is WaterBlock) && !block6.IsCollidable) && !(block6 is WaterBlock);
+					Block floorBlock = BlocksManager.Blocks[this.m_subsystemTerrain.Terrain.GetCellContentsFast(x, y - 1, z)];
+					Block bodyBlock = BlocksManager.Blocks[this.m_subsystemTerrain.Terrain.GetCellContentsFast(x, y, z)];
+					Block headBlock = BlocksManager.Blocks[this.m_subsystemTerrain.Terrain.GetCellContentsFast(x, y + 1, z)];
+					return (floorBlock.IsCollidable || floorBlock is WaterBlock) && (!bodyBlock.IsCollidable && !(bodyBlock is WaterBlock) && !headBlock.IsCollidable) && !(headBlock is WaterBlock);
+				}
 				case SpawnLocationType.Water:
-					int cellContentsFast7 = this.m_subsystemTerrain.Terrain.GetCellContentsFast(x, num1, z);
-					int cellContentsFast8 = this.m_subsystemTerrain.Terrain.GetCellContentsFast(x, num1 + 1, z);
-					int cellContentsFast9 = this.m_subsystemTerrain.Terrain.GetCellContentsFast(x, num1 + 2, z);
-					Block block7 = BlocksManager.Blocks[cellContentsFast7];
-					Block block8 = BlocksManager.Blocks[cellContentsFast8];
-					Block block9 = BlocksManager.Blocks[cellContentsFast9];
-					return block7 is WaterBlock && !block8.IsCollidable && !block9.IsCollidable;
+				{
+					Block cellBlock = BlocksManager.Blocks[this.m_subsystemTerrain.Terrain.GetCellContentsFast(x, y, z)];
+					Block aboveBlock = BlocksManager.Blocks[this.m_subsystemTerrain.Terrain.GetCellContentsFast(x, y + 1, z)];
+					Block secondAboveBlock = BlocksManager.Blocks[this.m_subsystemTerrain.Terrain.GetCellContentsFast(x, y + 2, z)];
+					return cellBlock is WaterBlock && !aboveBlock.IsCollidable && !secondAboveBlock.IsCollidable;
+				}
 				default:
 					// Adding a SpawnLocationType value without a case here will throw, because
 					// GetRandomSpawnLocationType picks any enum value.
@@ -1582,14 +1579,14 @@ namespace Game
 		/// </summary>
 		private int CountCreatures(bool constantSpawn)
 		{
-			int num = 0;
+			int count = 0;
 			foreach (ComponentBody body in this.m_subsystemBodies.Bodies)
 			{
 				ComponentCreature componentCreature = body.Entity.FindComponent<ComponentCreature>();
 				if (componentCreature != null && componentCreature.ConstantSpawn == constantSpawn)
-					++num;
+					++count;
 			}
-			return num;
+			return count;
 		}
 
 		/// <summary>
@@ -1599,7 +1596,7 @@ namespace Game
 		/// </summary>
 		private int CountCreaturesInArea(Vector2 c1, Vector2 c2, bool constantSpawn)
 		{
-			int num = 0;
+			int count = 0;
 			// Reused shared buffer; it must be cleared before every query.
 			this.m_componentBodies.Clear();
 			this.m_subsystemBodies.FindBodiesInArea(c1, c2, this.m_componentBodies);
@@ -1610,8 +1607,8 @@ namespace Game
 				if (componentCreature != null && componentCreature.ConstantSpawn == constantSpawn)
 				{
 					Vector3 position = componentBody.Position;
-					if ((double)position.X >= (double)c1.X && (double)position.X <= (double)c2.X && ((double)position.Z >= (double)c1.Y && (double)position.Z <= (double)c2.Y))
-						++num;
+					if (position.X >= c1.X && position.X <= c2.X && position.Z >= c1.Y && position.Z <= c2.Y)
+						++count;
 				}
 			}
 			// Walks every spawn chunk that overlaps the box; edges are inclusive on both ends.
@@ -1629,14 +1626,14 @@ namespace Game
 							if (spawnEntityData.ConstantSpawn == constantSpawn)
 							{
 								Vector3 position = spawnEntityData.Position;
-								if ((double)position.X >= (double)c1.X && (double)position.X <= (double)c2.X && ((double)position.Z >= (double)c1.Y && (double)position.Z <= (double)c2.Y))
-									++num;
+								if (position.X >= c1.X && position.X <= c2.X && position.Z >= c1.Y && position.Z <= c2.Y)
+									++count;
 							}
 						}
 					}
 				}
 			}
-			return num;
+			return count;
 		}
 
 		/// <summary>
@@ -1648,17 +1645,17 @@ namespace Game
 		/// </summary>
 		private int GetRandomWeightedItem(IEnumerable<float> items)
 		{
-			float a = MathUtils.Max(items.Sum(), 1f);
-			float num1 = m_random.Float(0.0f, a);
-			int num2 = 0;
-			foreach (float num3 in items)
+			float total = MathUtils.Max(items.Sum(), 1f);
+			float draw = m_random.Float(0.0f, total);
+			int index = 0;
+			foreach (float weight in items)
 			{
 				// Strict less-than means a zero-weight item can never be chosen, even when the
 				// draw is exactly 0.
-				if ((double)num1 < (double)num3)
-					return num2;
-				num1 -= num3;
-				++num2;
+				if (draw < weight)
+					return index;
+				draw -= weight;
+				++index;
 			}
 			return -1;
 		}
